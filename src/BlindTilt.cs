@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public partial class BlindTilt : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		foreach(Transform child in transform)
+		{
+			// Sets world rotation, so every child gets the same tilt whatever the parent's
+			// orientation.
+			child.transform.eulerAngles = new Vector3(degreesOfRotation, 0f, 0f);
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

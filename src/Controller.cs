@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public partial class Controller : MonoBehaviour {
+
+	// Update is called once per frame
+	void Update () {
+	
+		if(Input.GetKeyDown(KeyCode.Mouse0))
+		{
+			// Only x and y are kept; z is dropped so movement stays in the plane.
+			targetPosition = (Vector2)new Vector3( Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 0f);
+		}
+
+		transform.position = Vector3.MoveTowards(transform.position, (Vector3)targetPosition, Time.deltaTime * 5f);
+	}
+}
