@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class BlindTilt : MonoBehaviour {
+
+	public float degreesOfRotation;
 	
 	// Use this for initialization
 	void Start () {

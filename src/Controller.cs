@@ -2,6 +2,12 @@ using UnityEngine;
 
 public partial class Controller : MonoBehaviour {
 
+	private Vector2 targetPosition;
+
+	void Start () {
+		targetPosition = transform.position;
+	}
+
 	// Update is called once per frame
 	void Update () {
 	

@@ -8,6 +8,8 @@ public partial class Highlight : MonoBehaviour {
 	/// </summary>
 	public float objectViewDistance;
 	public string mouseOverIdentifier;
+	public float hTextShift;
+	public float vTextShift;
 
 	public float pauseTime = 5f;
 

@@ -2,6 +2,11 @@ using UnityEngine;
 
 public partial class StoryController : MonoBehaviour {	
 
+	public int currentDay;
+	private bool titleFade;
+	public GameObject titleCard;
+	public TextMesh titleText;
+
 	// Use this for initialization
 	void Start () {
 		init();

@@ -11,6 +11,9 @@ public partial class ZoomEffect : MonoBehaviour {
 
 	private const float lerpTime = 0.1f;
 
+	public float pauseTime;
+	private float startTime;
+
 	public float targetdistance;
 	private float lockedTargetDistance;
 	private Vector3 startPos = new Vector3(1.0f, 1.03f, 1f);
