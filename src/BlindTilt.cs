@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class BlindTilt : MonoBehaviour {
+public class BlindTilt : MonoBehaviour {
 
 	public float degreesOfRotation;
 	

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Controller : MonoBehaviour {
+public class Controller : MonoBehaviour {
 
 	private Vector2 targetPosition;
 

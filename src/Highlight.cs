@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Highlight : MonoBehaviour {
+public class Highlight : MonoBehaviour {
 
 	/// <summary>
 	/// Half-width of the box around this object, in x and z, that the view must enter before it

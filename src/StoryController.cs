@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class StoryController : MonoBehaviour {	
+public class StoryController : MonoBehaviour {	
 
 	public int currentDay;
 	private bool titleFade;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class ZoomEffect : MonoBehaviour {
+public class ZoomEffect : MonoBehaviour {
 
 	public bool CanZoom = false;
 
