@@ -14,9 +14,9 @@ public class Controller : MonoBehaviour {
 		if(Input.GetKeyDown(KeyCode.Mouse0))
 		{
 			// Only x and y are kept; z is dropped so movement stays in the plane.
-			targetPosition = (Vector2)new Vector3( Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 0f);
+			targetPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		}
 
-		transform.position = Vector3.MoveTowards(transform.position, (Vector3)targetPosition, Time.deltaTime * 5f);
+		transform.position = Vector3.MoveTowards(transform.position, targetPosition, Time.deltaTime * 5f);
 	}
 }
