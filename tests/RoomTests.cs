@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-public class JobTests {
+public class RoomTests {
 	Transform view;
 	GameObject photo;
 
-	public JobTests () {
+	public RoomTests () {
 		Application.LoadLevel("empty");
 		Input.SetMouseButton(false);
 		Input.mousePosition = new Vector3(600f, 100f, 0f);
